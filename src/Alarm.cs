@@ -52,7 +52,7 @@ namespace AlarmClock
             get
             {
                 // Any timer type not listed here, and a null Timer, reports Daily.
-                return Timer is DateTimer ? AlarmType.OneTime :
+                return Timer is DateTimer ? AlarmType.DateTime :
                        (Timer is DailyTimer ? AlarmType.Daily : 
                        (Timer is WeeklyTimer ? AlarmType.Weekly :
                        (Timer is MonthlyTimer ? AlarmType.Monthly :
@@ -89,8 +89,7 @@ namespace AlarmClock
             set
             {
                 // Only a false-to-true change calls Start, and it does so before the flag is set.
-                // Setting the current value again does nothing. Disabling only clears the flag and
-                // does not stop the timer.
+                // Setting the current value again does nothing. Disabling stops the timer.
                 if (IsEnable == false && value == true)
                 {
                     Start();
@@ -99,6 +98,8 @@ namespace AlarmClock
                 }
                 else if (IsEnable == true && value == false)
                 {
+                    if (Timer != null)
+                        Timer.Stop();
                     _isEnable = value;
                     OnPropertyChanged("IsEnable");
                 }
@@ -124,8 +125,9 @@ namespace AlarmClock
         {
             if (Timer != null)
             {
-                // Each call adds another subscription, so calling Start twice makes one tick run
-                // OnAlarmTimer twice.
+                // Drops an earlier subscription, so one tick runs OnAlarmTimer once however often
+                // Start is called.
+                Timer.OnTimer -= new EventHandler(OnAlarmTimer);
                 Timer.OnTimer += new EventHandler(OnAlarmTimer);
                 Timer.Start();
 

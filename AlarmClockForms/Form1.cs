@@ -484,8 +484,8 @@ namespace AlarmClock
         }
 
         /// <summary>
-        /// Adds 30 minutes on the 12-hour clock. For example, 11:45 becomes 12:15, and 12:40
-        /// becomes 01:10 with AM/PM switched.
+        /// Adds 30 minutes on the 12-hour clock. For example, 11:45 becomes 12:15 with AM/PM
+        /// switched, and 12:40 becomes 01:10.
         /// </summary>
         private void btn30more_Click(object sender, EventArgs e)
         {
@@ -497,12 +497,13 @@ namespace AlarmClock
                 {
                     hours++;
                     mins = (mins + 30) % 60;
+                    if (hours == 12)
+                        cbAmPm.SelectedIndex = cbAmPm.SelectedIndex == 0 ? 1 : 0;
                 }
                 else
                 {
                     hours = 1;
                     mins = (mins + 30) % 60;
-                    cbAmPm.SelectedIndex = cbAmPm.SelectedIndex == 0 ? 1 : 0;
                 }
             // Pads to two digits so the value fits the "90:00" mask.
             tbTime.Text = (hours < 10 ? "0" : "") + hours.ToString() + ":" + (mins < 10 ? "0" : "") + mins.ToString();
@@ -514,16 +515,20 @@ namespace AlarmClock
                 btnRemove.Enabled = true;
             else
                 btnRemove.Enabled = false;
-            selectedChanged();
+            // In Add mode the editor holds the alarm being added, which a selection made by
+            // the grid itself must not overwrite.
+            if (mode == Mode.View)
+                selectedChanged();
         }
 
         /// <summary>
-        /// Loads the selected alarm into the editor. With no rows, it clears the editor instead.
+        /// Loads the selected alarm into the editor. With no rows, it clears the editor instead;
+        /// rows with none selected leave it as it is.
         /// </summary>
         private void selectedChanged()
         {
 
-            if (dgvAlarms.RowCount > 0)
+            if (dgvAlarms.SelectedRows.Count > 0)
             {
                 bOfd = false;
                 btnPlay.Enabled = true;
@@ -552,7 +557,7 @@ namespace AlarmClock
                 }
                 bOfd = true;
             }
-            else
+            else if (dgvAlarms.RowCount == 0)
             {
                 tbName.Text = "New Alarm";
                 cbTone.SelectedIndex = -1;

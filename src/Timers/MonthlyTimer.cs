@@ -32,7 +32,7 @@ namespace AlarmClock.Timers
 		/// </summary>
 		public override DateTime NextAlarmTime
 		{
-			// Starts from now plus one month and keeps the earliest chosen day that is still
+			// Starts from today one month on and keeps the earliest chosen day that is still
 			// ahead; if none is earlier, that fallback is returned.
 			get
 			{
@@ -41,8 +41,9 @@ namespace AlarmClock.Timers
                 DateTime now = DateTime.Now;
 			    // Holds the length of the current month, for example 30 for April.
 			    int days = DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month);
-				// Fallback result. For example, at 10:00 on 15 March it is 10:00 on 15 April.
-				DateTime nextMonth = DateTime.Now.AddMonths(1);
+				// Fallback result: today's date one month on, at the alarm's time. For example, for
+				// a 08:00 alarm seen on 15 March it is 08:00 on 15 April.
+				DateTime nextMonth = today.AddMonths(1).Add(new TimeSpan(AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second));
 
                 if (Days.Day1)
 					{
@@ -50,7 +51,8 @@ namespace AlarmClock.Timers
 					// move to the next month. For example, Day1 seen on 15 March gives 1 April.
 					nextTime = new DateTime(today.Year, today.Month, 1, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     // When today equals the chosen day, the date stays in this month; if its time
-                    // has already passed, the later check drops it.
+                    // has already passed, the later check drops it and the fallback, today's date
+                    // one month on, stands.
                     if (today.Day > 1)
 						nextTime = nextTime.AddMonths(1);
                     // Only times strictly after now and before the current best are kept, so the
@@ -307,7 +309,7 @@ namespace AlarmClock.Timers
 						nextMonth = nextTime;
 					}
 
-				// When no day is chosen, this is exactly one month after now.
+				// When no chosen day is ahead sooner, this is the fallback.
 				return nextMonth;
 			}
 		}

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace AlarmClock
+{
+	public partial class App : Application
+	{
+	}
+}
