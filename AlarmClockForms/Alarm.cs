@@ -24,15 +24,18 @@ namespace AlarmClock
         public int alarmTime;
         public Timer timer;
         public Timer snoozeTimer;
+        /// <summary>
+        /// Set while the tone sounds.
+        /// </summary>
         private WindowsMediaPlayer player;
+        /// <summary>
+        /// Stops the sound after alarmTime minutes.
+        /// </summary>
+        private Timer runTimer = new Timer();
         /// <summary>
         /// The minute of the last ring, so an alarm rings once for its minute.
         /// </summary>
         private DateTime lastRing;
-        /// <summary>
-        /// When the sound began; MinValue while silent.
-        /// </summary>
-        private DateTime soundStart = DateTime.MinValue;
 
         public Alarm(string time, string ampm, string name, List<bool> repeat, int snooze, string tone, bool active, int alarmTime)
         {
@@ -48,6 +51,7 @@ namespace AlarmClock
             timer.Interval = 1000;
             timer.Tick += new EventHandler(timer_Tick);
             timer.Start();
+            runTimer.Tick += new EventHandler(runTimer_Tick);
         }
 
         /// <summary>
@@ -67,8 +71,6 @@ namespace AlarmClock
         private void timer_Tick(object sender, EventArgs e)
         {
             DateTime now = DateTime.Now;
-            if (soundStart != DateTime.MinValue && alarmTime > 0 && now - soundStart >= TimeSpan.FromMinutes(alarmTime))
-                StopSound();
             DateTime minute = now.Date.AddHours(now.Hour).AddMinutes(now.Minute);
             if (active && minute != lastRing && IsDue(now))
             {
@@ -90,7 +92,11 @@ namespace AlarmClock
             player.URL = tone;
             player.settings.setMode("loop", true);
             player.controls.play();
-            soundStart = DateTime.Now;
+            if (alarmTime > 0)
+            {
+                runTimer.Interval = alarmTime * 60000;
+                runTimer.Start();
+            }
             if (snooze > 0)
             {
                 DialogResult r = MessageBox.Show(name + "\n\nSnooze for " + snooze + " min?", "Alarm", MessageBoxButtons.YesNo);
@@ -119,12 +125,18 @@ namespace AlarmClock
             Ring();
         }
 
+        private void runTimer_Tick(object sender, EventArgs e)
+        {
+            StopSound();
+        }
+
         private void StopSound()
         {
-            if (soundStart == DateTime.MinValue)
+            runTimer.Stop();
+            if (player == null)
                 return;
-            soundStart = DateTime.MinValue;
             player.controls.stop();
+            player = null;
         }
     }
 }

@@ -95,6 +95,10 @@ namespace AlarmClock.Tests
                     if (seen == null && f.Visible && f.GetType().Name.Contains(kind))
                     {
                         seen = f.Text + "|" + AllText(f);
+                        // A message box may draw its text itself, holding it in a field.
+                        foreach (FieldInfo field in f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                            if (field.FieldType == typeof(string))
+                                seen += field.GetValue(f) + "|";
                         answer(f);
                         return;
                     }

@@ -265,5 +265,166 @@ namespace AlarmClock.Tests
             Assert.StartsWith("WMPLib: play /music/song.mp3", Preview(form));
             form.Dispose();
         }
+
+        /// <summary>
+        /// Now, at least five seconds before the minute ends, so that a ring check stays in it.
+        /// </summary>
+        static DateTime SafeNow()
+        {
+            while (DateTime.Now.Second >= 55)
+                Pump(200);
+            return DateTime.Now;
+        }
+
+        [Fact]
+        public void AlarmRingsAtItsTimeAndTheSpacebarButtonSnoozes()
+        {
+            ClearData();
+            Form1 form = Open();
+            Get<TextBox>(form, "tbName").Text = "Wake up";
+            Toggle(Get<CheckedListBox>(form, "clbRepeat"), 0);
+            Get<ComboBox>(form, "cbSnooze").SelectedIndex = 1;
+            string dir = Path.GetDirectoryName(typeof(Form1).Assembly.Location);
+            string box = null;
+            string output = Output(delegate
+            {
+                Get<MaskedTextBox>(form, "tbTime").Text = SafeNow().ToString("hh:mm");
+                box = WhileModal("MessageBoxForm", 2500, delegate (Form b) { ((Button)b.AcceptButton).PerformClick(); }, delegate { Click(form, "btnAdd"); });
+            });
+            Assert.Contains("Wake up", box);
+            Assert.EndsWith("WMPLib: play " + dir + "\\alarm1.mp3 (loop)\nWMPLib: stop " + dir + "\\alarm1.mp3\n", output.Replace("\r", ""));
+            Alarm alarm = Alarms(form)[0];
+            Assert.True(alarm.snoozeTimer.Enabled);
+            Assert.Equal(60000, alarm.snoozeTimer.Interval);
+            Assert.True(alarm.active);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void RingingStopsByItselfAfterItsRunTime()
+        {
+            DateTime now = SafeNow();
+            StringWriter output = new StringWriter();
+            TextWriter old = Console.Out;
+            Console.SetOut(output);
+            string whenClosed = null;
+            Alarm alarm = null;
+            try
+            {
+                WhileModal("MessageBoxForm", 500, delegate (Form box)
+                {
+                    System.Windows.Forms.Timer later = new System.Windows.Forms.Timer { Interval = 62000 };
+                    later.Tick += delegate
+                    {
+                        later.Stop();
+                        whenClosed = output.ToString();
+                        Press(box, "OK");
+                    };
+                    later.Start();
+                }, delegate
+                {
+                    alarm = new Alarm(now.ToString("hh:mm"), now.Hour >= 12 ? "PM" : "AM", "Run", Days(true), 0, "tone.mp3", true, 1);
+                    Pump(1500);
+                });
+            }
+            finally
+            {
+                Console.SetOut(old);
+                alarm.timer.Stop();
+            }
+            Assert.Equal("WMPLib: play tone.mp3 (loop)\nWMPLib: stop tone.mp3\n", whenClosed.Replace("\r", ""));
+        }
+
+        static List<bool> Days(params bool[] flags)
+        {
+            List<bool> repeat = new List<bool>(flags);
+            while (repeat.Count < 10)
+                repeat.Add(false);
+            return repeat;
+        }
+
+        static List<bool> Day(DateTime date)
+        {
+            List<bool> repeat = Days();
+            repeat[3 + ((int)date.DayOfWeek + 6) % 7] = true;
+            return repeat;
+        }
+
+        static bool Rings(List<bool> repeat, bool active, out Alarm alarm)
+        {
+            DateTime now = SafeNow();
+            alarm = new Alarm(now.ToString("hh:mm"), now.Hour >= 12 ? "PM" : "AM", "Rule", repeat, 0, "tone.mp3", active, 0);
+            string box = WhileModal("MessageBoxForm", 1500, delegate (Form b) { Press(b, "OK"); }, delegate { });
+            alarm.timer.Stop();
+            return box != null;
+        }
+
+        [Fact]
+        public void AlarmRingsOnlyOnTheDaysItsRepeatAllows()
+        {
+            Alarm alarm;
+            Output(delegate
+            {
+                Assert.True(Rings(Day(DateTime.Today), true, out alarm));
+                Assert.False(Rings(Day(DateTime.Today.AddDays(1)), true, out alarm));
+                Assert.False(Rings(Day(DateTime.Today), false, out alarm));
+                DayOfWeek today = DateTime.Today.DayOfWeek;
+                Assert.Equal(today != DayOfWeek.Saturday && today != DayOfWeek.Sunday, Rings(Days(false, false, true), true, out alarm));
+                Assert.True(Rings(Days(true), true, out alarm));
+                Assert.True(alarm.active);
+                // Once rings the next time it comes, then turns itself off.
+                Assert.True(Rings(Days(false, true), true, out alarm));
+                Assert.False(alarm.active);
+            });
+        }
+
+        [Fact]
+        public void TrayButtonAndCloseBoxHideTheWindowAndTheTrayIconShowsIt()
+        {
+            ClearData();
+            Form1 form = Open();
+            Click(form, "btnToTray");
+            Assert.False(form.Visible);
+            Raise(Get<NotifyIcon>(form, "notifyIcon1"), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+            Assert.True(form.Visible);
+            form.Close();
+            Pump(50);
+            Assert.False(form.Visible);
+            Assert.False(form.IsDisposed);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void TrayCloseSavesEveryAlarmForTheNextStart()
+        {
+            WriteData("07:30;AM;Work;" + Weekdays + ";5;/music/a.mp3;True;10");
+            Form1 form = Open();
+            Get<TextBox>(form, "tbName").Text = "Nap";
+            Get<MaskedTextBox>(form, "tbTime").Text = "02:45";
+            Get<ComboBox>(form, "cbAmPm").SelectedIndex = 1;
+            Toggle(Get<CheckedListBox>(form, "clbRepeat"), 1);
+            Get<TextBox>(form, "tbAlarmTime").Text = "";
+            Click(form, "btnAdd");
+            DataGridView grid = Get<DataGridView>(form, "dgvAlarms");
+            grid.Rows[0].Selected = true;
+            grid.Rows[0].Cells[1].Value = false;
+            Raise(grid, "OnCellContentClick", new DataGridViewCellEventArgs(1, 0));
+            Get<ToolStripMenuItem>(form, "toolStripMenuItem1").PerformClick();
+            Pump(100);
+            Assert.True(form.IsDisposed || !form.Visible);
+
+            Form1 next = Open();
+            List<Alarm> alarms = Alarms(next);
+            Assert.Equal(2, alarms.Count);
+            Alarm work = alarms[0], nap = alarms[1];
+            Assert.Equal(new object[] { "07:30", "AM", "Work", 5, "/music/a.mp3", false, 10 },
+                new object[] { work.time, work.ampm, work.name, work.snooze, work.tone, work.active, work.alarmTime });
+            Assert.Equal(Weekdays, string.Concat(work.repeat.ConvertAll(b => b + " ")));
+            Assert.Equal(new object[] { "02:45", "PM", "Nap", 0, true, 0 },
+                new object[] { nap.time, nap.ampm, nap.name, nap.snooze, nap.active, nap.alarmTime });
+            Assert.Equal(Days(false, true), nap.repeat);
+            Assert.StartsWith(" Nap, 02:45 PM\n Once", Row(next, 1));
+            next.Dispose();
+        }
     }
 }
