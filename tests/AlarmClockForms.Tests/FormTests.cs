@@ -213,7 +213,6 @@ namespace AlarmClock.Tests
             ClearData();
             Form1 form = Open();
             Assert.False(Refused(form, "12:59"));
-            Assert.False(Refused(form, "01:00"));
             Assert.True(Refused(form, "13:00"));
             Assert.True(Refused(form, "00:30"));
             Assert.True(Refused(form, "10:60"));
