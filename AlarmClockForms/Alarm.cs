@@ -86,7 +86,7 @@ namespace AlarmClock
         /// Plays the tone in a loop and shows the name. With a snooze time the default button,
         /// which the spacebar presses, snoozes; otherwise closing the box stops the sound.
         /// </summary>
-        public void Ring()
+        private void Ring()
         {
             player = new WindowsMediaPlayer();
             player.URL = tone;
