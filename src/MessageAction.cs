@@ -28,9 +28,6 @@ namespace AlarmClock
 		{
 			isBusy = true;
 			Show(Message);
-			MainWindow window = MainWindow.mainWindow as MainWindow;
-			if (window != null && !String.IsNullOrEmpty(Message))
-				window.notifyIcon.ShowBalloonTip(2000);
 		}
 
 		public void Stop()
@@ -46,6 +43,8 @@ namespace AlarmClock
 				return;
 			window.MessageLabel.Content = text;
 			window.notifyIcon.BalloonTipText = text;
+			if (!String.IsNullOrEmpty(text))
+				window.notifyIcon.ShowBalloonTip(2000);
 		}
 	}
 }
