@@ -329,6 +329,9 @@ namespace AlarmClock
             // Must be set before Application.Exit, or FormClosing would cancel the exit and only
             // hide the window.
             close = true;
+            // The tray icon goes before the exit, so no stale icon stays and its finalizer has
+            // nothing left to do after the display is closed.
+            notifyIcon1.Visible = false;
             Application.Exit();
         }
 
