@@ -54,7 +54,7 @@ namespace AlarmClock
             Rectangle r = Screen.PrimaryScreen.WorkingArea;
             this.StartPosition = FormStartPosition.Manual;
 
-            this.Location = new Point(Screen.PrimaryScreen.WorkingArea.Width - this.Width, Screen.PrimaryScreen.WorkingArea.Height - this.Height);
+            this.Location = new Point(r.Right - this.Width, r.Bottom - this.Height);
 
             GetAlarms();
             FillGrid();
@@ -148,15 +148,18 @@ namespace AlarmClock
                 while ((line = tr.ReadLine()) != null)
                 {
                     String[] data = line.Split(';');
+                    // A name may hold semicolons, so the fields after it are counted from the
+                    // end of the line.
+                    int n = data.Length - 8;
                     List<bool> repeats = new List<bool>();
                     // TrimEnd drops the trailing space ArrayToString writes. Without it, Split
                     // would yield an empty last item and bool.Parse would throw.
-                    String[] str = data[3].TrimEnd().Split(' ');
+                    String[] str = data[3 + n].TrimEnd().Split(' ');
                     foreach (var t in str)
                     {
                         repeats.Add(bool.Parse(t));
                     }
-                    alarms.Add(new Alarm(data[0], data[1], data[2], repeats, int.Parse(data[4]), data[5], bool.Parse(data[6]), int.Parse(data[7])));
+                    alarms.Add(new Alarm(data[0], data[1], string.Join(";", data, 2, n + 1), repeats, int.Parse(data[4 + n]), data[5 + n], bool.Parse(data[6 + n]), int.Parse(data[7 + n])));
                 }
                 tr.Close();
             }
@@ -311,7 +314,7 @@ namespace AlarmClock
 
         /// <summary>
         /// The tray Close item writes all alarms to %AppData%\AlarmClock\data.csv, overwriting the
-        /// file, and then exits. It is the only path that saves.
+        /// file, and then exits. It is the only path that saves; a Windows shutdown calls it too.
         /// </summary>
         private void toolStripMenuItem1_Click(object sender, EventArgs e)
         {
@@ -546,6 +549,7 @@ namespace AlarmClock
                 {
                     clbRepeat.SetItemChecked(i, alarm.repeat[i]);
                 }
+                repeatState = new List<bool>(alarm.repeat);
                 tbAlarmTime.Text = alarm.alarmTime == 0 ? "" : alarm.alarmTime.ToString();
                 // Maps minutes to a cbSnooze index. 0 and 1 map to themselves, and 5, 10 and 15
                 // map to n/5+1. For example, 10 gives index 3.
@@ -718,10 +722,12 @@ namespace AlarmClock
 
         /// <summary>
         /// Closing the window only hides it to the tray unless close was set by the tray Close
-        /// item.
+        /// item. A Windows shutdown or log-off saves and exits as that item does.
         /// </summary>
         private void Form1FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (!close && e.CloseReason == CloseReason.WindowsShutDown)
+                toolStripMenuItem1_Click(sender, e);
             if (!close)
             {
                 e.Cancel = true;

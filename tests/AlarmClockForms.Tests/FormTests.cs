@@ -30,7 +30,7 @@ namespace AlarmClock.Tests
             WriteData("07:30;AM;Work;" + Weekdays + ";5;tone.mp3;True;10");
             Form1 form = Open();
             Rectangle area = Screen.PrimaryScreen.WorkingArea;
-            Assert.Equal(new Point(area.Width - form.Width, area.Height - form.Height), form.Location);
+            Assert.Equal(new Point(area.Right - form.Width, area.Bottom - form.Height), form.Location);
             Assert.Equal(" Work, 07:30 AM\n Weekdays", Row(form, 0));
 
             Assert.Equal("New Alarm", Get<TextBox>(form, "tbName").Text);
@@ -152,7 +152,7 @@ namespace AlarmClock.Tests
         [Fact]
         public void RepeatListStaysConsistent()
         {
-            ClearData();
+            WriteData("07:30;AM;Trip;" + string.Concat(Days(false, true).ConvertAll(b => b + " ")) + ";0;tone.mp3;True;10");
             Form1 form = Open();
             CheckedListBox repeat = Get<CheckedListBox>(form, "clbRepeat");
             Assert.Equal("..xxxxxx..", Checked(repeat));
@@ -174,6 +174,13 @@ namespace AlarmClock.Tests
             Toggle(repeat, 2);
             Toggle(repeat, 2);
             Assert.Equal("...xxxxx..", Checked(repeat));
+
+            // A loaded alarm's days are what the next click is compared with.
+            Click(form, "btnCancel");
+            Raise(Get<DataGridView>(form, "dgvAlarms"), "OnCellDoubleClick", new DataGridViewCellEventArgs(0, 0));
+            Assert.Equal(".x........", Checked(repeat));
+            Toggle(repeat, 8);
+            Assert.Equal("........x.", Checked(repeat));
             form.Dispose();
         }
 
@@ -390,6 +397,12 @@ namespace AlarmClock.Tests
             Pump(50);
             Assert.False(form.Visible);
             Assert.False(form.IsDisposed);
+
+            // A Windows shutdown lets the window close, and saves the alarms first.
+            FormClosingEventArgs end = new FormClosingEventArgs(CloseReason.WindowsShutDown, false);
+            Raise(form, "OnFormClosing", end);
+            Assert.False(end.Cancel);
+            Assert.True(File.Exists(DataFile));
             form.Dispose();
         }
 
@@ -398,7 +411,7 @@ namespace AlarmClock.Tests
         {
             WriteData("07:30;AM;Work;" + Weekdays + ";5;/music/a.mp3;True;10");
             Form1 form = Open();
-            Get<TextBox>(form, "tbName").Text = "Nap";
+            Get<TextBox>(form, "tbName").Text = "Nap;short";
             Get<MaskedTextBox>(form, "tbTime").Text = "02:45";
             Get<ComboBox>(form, "cbAmPm").SelectedIndex = 1;
             Toggle(Get<CheckedListBox>(form, "clbRepeat"), 1);
@@ -419,10 +432,10 @@ namespace AlarmClock.Tests
             Assert.Equal(new object[] { "07:30", "AM", "Work", 5, "/music/a.mp3", false, 10 },
                 new object[] { work.time, work.ampm, work.name, work.snooze, work.tone, work.active, work.alarmTime });
             Assert.Equal(Weekdays, string.Concat(work.repeat.ConvertAll(b => b + " ")));
-            Assert.Equal(new object[] { "02:45", "PM", "Nap", 0, true, 0 },
+            Assert.Equal(new object[] { "02:45", "PM", "Nap;short", 0, true, 0 },
                 new object[] { nap.time, nap.ampm, nap.name, nap.snooze, nap.active, nap.alarmTime });
             Assert.Equal(Days(false, true), nap.repeat);
-            Assert.StartsWith(" Nap, 02:45 PM\n Once", Row(next, 1));
+            Assert.StartsWith(" Nap;short, 02:45 PM\n Once", Row(next, 1));
             next.Dispose();
         }
     }
