@@ -82,8 +82,8 @@ namespace AlarmClock
             timer.Interval = new TimeSpan(0, 0, 1);
             timer.Start();
 
-            // A relative path resolves against the current working directory. Alarms must be
-            // loaded before StartAll.
+            // AlarmList resolves the name against the program folder. Alarms must be loaded
+            // before StartAll.
             AlarmList.Load("AlarmList.xml");
             AlarmList.StartAll();
 

@@ -32,8 +32,7 @@ namespace AlarmClock.Timers
 		/// </summary>
 		public override DateTime NextAlarmTime
 		{
-			// Starts from today one month on and keeps the earliest chosen day that is still
-			// ahead; if none is earlier, that fallback is returned.
+			// Keeps the earliest chosen day that is still ahead.
 			get
 			{
 				DateTime nextTime;
@@ -41,19 +40,16 @@ namespace AlarmClock.Timers
                 DateTime now = DateTime.Now;
 			    // Holds the length of the current month, for example 30 for April.
 			    int days = DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month);
-				// Fallback result: today's date one month on, at the alarm's time. For example, for
-				// a 08:00 alarm seen on 15 March it is 08:00 on 15 April.
-				DateTime nextMonth = today.AddMonths(1).Add(new TimeSpan(AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second));
+				// With no day chosen, MaxValue stands for no alarm.
+				DateTime nextMonth = DateTime.MaxValue;
 
                 if (Days.Day1)
 					{
-					// For each chosen day, a date is built in the current month; days already past
-					// move to the next month. For example, Day1 seen on 15 March gives 1 April.
+					// For each chosen day, a date is built in the current month; a date whose time
+					// has passed moves to the next month. For example, Day1 seen on 15 March gives
+					// 1 April.
 					nextTime = new DateTime(today.Year, today.Month, 1, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    // When today equals the chosen day, the date stays in this month; if its time
-                    // has already passed, the later check drops it and the fallback, today's date
-                    // one month on, stands.
-                    if (today.Day > 1)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     // Only times strictly after now and before the current best are kept, so the
                     // earliest upcoming day wins.
@@ -63,7 +59,7 @@ namespace AlarmClock.Timers
                 if (Days.Day2)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 2, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 2)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -71,7 +67,7 @@ namespace AlarmClock.Timers
                 if (Days.Day3)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 3, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 3)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -79,7 +75,7 @@ namespace AlarmClock.Timers
                 if (Days.Day4)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 4, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 4)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     // Same test as the other days, using the now captured at the start rather than
                     // reading the clock again.
@@ -89,7 +85,7 @@ namespace AlarmClock.Timers
                 if (Days.Day5)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 5, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 5)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -97,7 +93,7 @@ namespace AlarmClock.Timers
                 if (Days.Day6)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 6, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 6)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -105,7 +101,7 @@ namespace AlarmClock.Timers
                 if (Days.Day7)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 7, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 7)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -113,7 +109,7 @@ namespace AlarmClock.Timers
                 if (Days.Day8)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 8, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 8)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -121,7 +117,7 @@ namespace AlarmClock.Timers
                 if (Days.Day9)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 9, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 9)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -129,7 +125,7 @@ namespace AlarmClock.Timers
                 if (Days.Day10)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 10, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 10)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -137,7 +133,7 @@ namespace AlarmClock.Timers
                 if (Days.Day11)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 11, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 11)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -145,7 +141,7 @@ namespace AlarmClock.Timers
                 if (Days.Day12)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 12, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 12)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -153,7 +149,7 @@ namespace AlarmClock.Timers
                 if (Days.Day13)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 13, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 13)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -161,7 +157,7 @@ namespace AlarmClock.Timers
                 if (Days.Day14)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 14, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 14)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -169,7 +165,7 @@ namespace AlarmClock.Timers
                 if (Days.Day15)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 15, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 15)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -177,7 +173,7 @@ namespace AlarmClock.Timers
                 if (Days.Day16)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 16, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 16)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -185,7 +181,7 @@ namespace AlarmClock.Timers
                 if (Days.Day17)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 17, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 17)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -193,7 +189,7 @@ namespace AlarmClock.Timers
                 if (Days.Day18)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 18, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 18)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -201,7 +197,7 @@ namespace AlarmClock.Timers
                 if (Days.Day19)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 19, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 19)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -209,7 +205,7 @@ namespace AlarmClock.Timers
                 if (Days.Day20)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 20, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 20)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -217,7 +213,7 @@ namespace AlarmClock.Timers
                 if (Days.Day21)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 21, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 21)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -225,7 +221,7 @@ namespace AlarmClock.Timers
                 if (Days.Day22)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 22, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 22)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -233,7 +229,7 @@ namespace AlarmClock.Timers
                 if (Days.Day23)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 23, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 23)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -241,7 +237,7 @@ namespace AlarmClock.Timers
                 if (Days.Day24)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 24, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 24)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -249,7 +245,7 @@ namespace AlarmClock.Timers
                 if (Days.Day25)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 25, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 25)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -257,7 +253,7 @@ namespace AlarmClock.Timers
                 if (Days.Day26)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 26, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 26)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -265,7 +261,7 @@ namespace AlarmClock.Timers
                 if (Days.Day27)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 27, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 27)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
@@ -273,43 +269,42 @@ namespace AlarmClock.Timers
                 if (Days.Day28)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 28, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 28)
+                    if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
 					}
-                // The month-length check runs before new DateTime, which would throw for a day
-                // past the end of the month, such as the 29th of a 28-day February.
-                if (Days.Day29 && DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month) > 28)
+                // The 29th to the 31st are built from the 1st, which every month has, in the first
+                // month that has the day with its time still ahead. For example, Day30 seen in
+                // February gives 30 March.
+                if (Days.Day29)
 					{
-					nextTime = new DateTime(today.Year, today.Month, 29, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    // This is the 29th of the current month moved one month on by AddMonths; if
-                    // the next month is shorter, AddMonths clamps it to that month's last day.
-                    if (today.Day > 29)
+					nextTime = new DateTime(today.Year, today.Month, 1, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
+                    while (DateTime.DaysInMonth(nextTime.Year, nextTime.Month) < 29 || nextTime.AddDays(28) <= now)
 						nextTime = nextTime.AddMonths(1);
+                    nextTime = nextTime.AddDays(28);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
 					}
-                if (Days.Day30 && DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month) > 29)
+                if (Days.Day30)
 					{
-					nextTime = new DateTime(today.Year, today.Month, 30, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 30)
+					nextTime = new DateTime(today.Year, today.Month, 1, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
+                    while (DateTime.DaysInMonth(nextTime.Year, nextTime.Month) < 30 || nextTime.AddDays(29) <= now)
 						nextTime = nextTime.AddMonths(1);
+                    nextTime = nextTime.AddDays(29);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
 					}
-                // The 31st is only built in 31-day months; at other times a Day31 selection adds
-                // nothing and the fallback or another chosen day is used.
-                if (Days.Day31 && DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month) > 30)
+                if (Days.Day31)
 					{
-					nextTime = new DateTime(today.Year, today.Month, 31, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
-                    if (today.Day > 31)
+					nextTime = new DateTime(today.Year, today.Month, 1, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
+                    while (DateTime.DaysInMonth(nextTime.Year, nextTime.Month) < 31 || nextTime.AddDays(30) <= now)
 						nextTime = nextTime.AddMonths(1);
+                    nextTime = nextTime.AddDays(30);
                     if (nextTime > System.DateTime.Now && nextTime < nextMonth)
 						nextMonth = nextTime;
 					}
 
-				// When no chosen day is ahead sooner, this is the fallback.
 				return nextMonth;
 			}
 		}

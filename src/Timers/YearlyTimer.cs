@@ -15,15 +15,16 @@ namespace AlarmClock.Timers
 			get
 			{
 				DateTime nextTime;
-
-				// Throws for 29 February when the current year is not a leap year.
-				nextTime = new DateTime(DateTime.Today.Year, AlarmTime.Month, AlarmTime.Day,
+				DateTime date = new DateTime(AlarmTime.Year, AlarmTime.Month, AlarmTime.Day,
                        AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second);
+
+				// AddYears gives 28 February for a 29 February in a year that has none.
+				nextTime = date.AddYears(DateTime.Today.Year - date.Year);
 
 				// If this year's date is now or already past, next year's is used.
 				if (DateTime.Now >= nextTime)
 				{
-					nextTime = nextTime.AddYears(1);
+					nextTime = date.AddYears(DateTime.Today.Year + 1 - date.Year);
 				}
 				return nextTime;
 			}

@@ -323,6 +323,16 @@ namespace AlarmClock.Windows
 		{
 			intervalDateTimePicker.Value = DateTime.Now;
 		}
+
+		/// <summary>
+		/// A window closed with "Start from now" checked stops its timer.
+		/// </summary>
+		protected override void OnClosed(EventArgs e)
+		{
+			base.OnClosed(e);
+			if (secondTimer != null)
+				secondTimer.Stop();
+		}
 	}
 
 }

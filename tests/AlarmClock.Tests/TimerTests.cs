@@ -53,6 +53,17 @@ namespace AlarmClock.Tests
             Assert.Equal(Earlier.AddDays(7), Weekly(Earlier, today).NextAlarmTime);
         }
 
+        /// <summary>
+        /// The first day with that number, at the given time, after now.
+        /// </summary>
+        static DateTime NextDay(int day, DateTime time)
+        {
+            DateTime next = DateTime.Today.Add(time.TimeOfDay);
+            while (next.Day != day || next <= DateTime.Now)
+                next = next.AddDays(1);
+            return next;
+        }
+
         [Fact]
         public void MonthlyTimerRingsOnTheNextCheckedDay()
         {
@@ -63,7 +74,7 @@ namespace AlarmClock.Tests
 
             // Today's time has passed: the same day next month.
             timer.AlarmTime = Earlier;
-            Assert.Equal(Earlier.AddMonths(1), timer.NextAlarmTime);
+            Assert.Equal(NextDay(today.Day, Earlier), timer.NextAlarmTime);
 
             // A day before today: that day next month.
             if (today.Day > 1)
@@ -80,14 +91,26 @@ namespace AlarmClock.Tests
                 timer.Days.Day28 = true;
                 Assert.Equal(Earlier.AddDays(28 - today.Day), timer.NextAlarmTime);
             }
+            // The 29th to the 31st: the first month that has the day.
+            for (int day = 29; day <= 31; day++)
+            {
+                timer = new MonthlyTimer { AlarmTime = Earlier };
+                typeof(DaysOfMonth).GetProperty("Day" + day).SetValue(timer.Days, true);
+                Assert.Equal(NextDay(day, Earlier), timer.NextAlarmTime);
+            }
         }
 
         [Fact]
         public void YearlyTimerRingsThisYearWhileAheadElseNextYear()
         {
-            DateTime later = Later.AddYears(-2);
+            DateTime later = Later.AddYears(-4);
             Assert.Equal(Later, new YearlyTimer { AlarmTime = later }.NextAlarmTime);
-            Assert.Equal(Earlier.AddYears(1), new YearlyTimer { AlarmTime = Earlier.AddYears(-2) }.NextAlarmTime);
+            Assert.Equal(Earlier.AddYears(1), new YearlyTimer { AlarmTime = Earlier.AddYears(-4) }.NextAlarmTime);
+
+            // 29 February comes on the 28th in a year without it.
+            DateTime next = new YearlyTimer { AlarmTime = new DateTime(2024, 2, 29).Add(Earlier.TimeOfDay) }.NextAlarmTime;
+            Assert.Equal(new DateTime(next.Year, 2, DateTime.DaysInMonth(next.Year, 2)).Add(Earlier.TimeOfDay), next);
+            Assert.True(next > Now && new DateTime(next.Year - 1, 2, DateTime.DaysInMonth(next.Year - 1, 2)).Add(Earlier.TimeOfDay) <= Now);
         }
 
         [Fact]
