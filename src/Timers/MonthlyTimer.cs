@@ -38,10 +38,8 @@ namespace AlarmClock.Timers
 				DateTime nextTime;
                 DateTime today = DateTime.Today;
                 DateTime now = DateTime.Now;
-			    // Holds the length of the current month, for example 30 for April.
-			    int days = DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month);
 				// With no day chosen, MaxValue stands for no alarm.
-				DateTime nextMonth = DateTime.MaxValue;
+				DateTime earliest = DateTime.MaxValue;
 
                 if (Days.Day1)
 					{
@@ -53,24 +51,24 @@ namespace AlarmClock.Timers
 						nextTime = nextTime.AddMonths(1);
                     // Only times strictly after now and before the current best are kept, so the
                     // earliest upcoming day wins.
-                    if (nextTime > DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day2)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 2, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day3)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 3, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day4)
 					{
@@ -79,200 +77,200 @@ namespace AlarmClock.Timers
 						nextTime = nextTime.AddMonths(1);
                     // Same test as the other days, using the now captured at the start rather than
                     // reading the clock again.
-                    if (nextTime > now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day5)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 5, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day6)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 6, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day7)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 7, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day8)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 8, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day9)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 9, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day10)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 10, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day11)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 11, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day12)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 12, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day13)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 13, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day14)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 14, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day15)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 15, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day16)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 16, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day17)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 17, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day18)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 18, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day19)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 19, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day20)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 20, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day21)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 21, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day22)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 22, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day23)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 23, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day24)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 24, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day25)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 25, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day26)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 26, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day27)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 27, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day28)
 					{
 					nextTime = new DateTime(today.Year, today.Month, 28, AlarmTime.Hour, AlarmTime.Minute, AlarmTime.Second, DateTimeKind.Local);
                     if (nextTime <= now)
 						nextTime = nextTime.AddMonths(1);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 // The 29th to the 31st are built from the 1st, which every month has, in the first
                 // month that has the day with its time still ahead. For example, Day30 seen in
@@ -283,8 +281,8 @@ namespace AlarmClock.Timers
                     while (DateTime.DaysInMonth(nextTime.Year, nextTime.Month) < 29 || nextTime.AddDays(28) <= now)
 						nextTime = nextTime.AddMonths(1);
                     nextTime = nextTime.AddDays(28);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day30)
 					{
@@ -292,8 +290,8 @@ namespace AlarmClock.Timers
                     while (DateTime.DaysInMonth(nextTime.Year, nextTime.Month) < 30 || nextTime.AddDays(29) <= now)
 						nextTime = nextTime.AddMonths(1);
                     nextTime = nextTime.AddDays(29);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
                 if (Days.Day31)
 					{
@@ -301,11 +299,11 @@ namespace AlarmClock.Timers
                     while (DateTime.DaysInMonth(nextTime.Year, nextTime.Month) < 31 || nextTime.AddDays(30) <= now)
 						nextTime = nextTime.AddMonths(1);
                     nextTime = nextTime.AddDays(30);
-                    if (nextTime > System.DateTime.Now && nextTime < nextMonth)
-						nextMonth = nextTime;
+                    if (nextTime > System.DateTime.Now && nextTime < earliest)
+						earliest = nextTime;
 					}
 
-				return nextMonth;
+				return earliest;
 			}
 		}
 
