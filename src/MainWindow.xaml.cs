@@ -159,7 +159,7 @@ namespace AlarmClock
             try
             {
                 AlarmList.Save("AlarmList.xml");
-                Properties.Settings.Default.ShowCanlendar = (calendar.Visibility == Visibility.Visible  ) ? true : false;
+                Properties.Settings.Default.ShowCanlendar = calendar.Visibility == Visibility.Visible;
                 Properties.Settings.Default.Save();
             }
             catch (Exception ex)
@@ -274,7 +274,7 @@ namespace AlarmClock
             if (item.IsChecked)
             {
                 // The same value name is read in OnNotifyIconContextMenuOpened and deleted below.
-                rkApp.SetValue("Alarm Clock", System.Windows.Forms.Application.ExecutablePath.ToString());
+                rkApp.SetValue("Alarm Clock", System.Windows.Forms.Application.ExecutablePath);
             }
             else
             {
@@ -288,7 +288,7 @@ namespace AlarmClock
         {
             // The item is checked only when the stored path exactly matches this executable. A
             // copy run from elsewhere shows it unchecked.
-            if(Convert.ToString(rkApp.GetValue("Alarm Clock")) != System.Windows.Forms.Application.ExecutablePath.ToString())
+            if(Convert.ToString(rkApp.GetValue("Alarm Clock")) != System.Windows.Forms.Application.ExecutablePath)
             {
                 menuItemStartup.IsChecked = false;
             }
@@ -300,9 +300,9 @@ namespace AlarmClock
 
         private void OnAboutClick(object sender, RoutedEventArgs e)
         {
-            AboutWindow windown = new AboutWindow();
-            windown.Owner = this;
-            windown.ShowDialog();
+            AboutWindow window = new AboutWindow();
+            window.Owner = this;
+            window.ShowDialog();
         }
 
         private void OnBuyClick(object sender, RoutedEventArgs e)
@@ -317,9 +317,9 @@ namespace AlarmClock
 
         private void OnRegisterClick(object sender, RoutedEventArgs e)
         {
-            RegWindow windown = new RegWindow();
-            windown.Owner = this;
-            windown.ShowDialog();
+            RegWindow window = new RegWindow();
+            window.Owner = this;
+            window.ShowDialog();
         }
     }
 }
