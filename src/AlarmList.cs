@@ -123,11 +123,9 @@ namespace AlarmClock
 			// Expects Root, then AlarmList, then Alarm elements, each with Content holding XAML,
 			// matching what Save writes.
 			IEnumerable<XElement> alarms = loadedAlarmList.Elements("AlarmList").Elements("Alarm");
-            Alarm source;
 			foreach (XElement alarm in alarms)
 			{
-                source = DeserializeAlarm(alarm);
-                _AlarmList.Add(source);
+                _AlarmList.Add(DeserializeAlarm(alarm));
 			}
         }
 
@@ -195,15 +193,13 @@ namespace AlarmClock
         static XElement SerializeAlarms(IEnumerable<Alarm> alarms)
         {
             // Each alarm is written as XAML text inside a Content element.
-            XElement alarmList =
-               new XElement("AlarmList",
+            return new XElement("AlarmList",
                     from alarm in alarms
                     let Content = XamlWriter.Save(alarm)
                     select new XElement("Alarm",
                         new XElement("Content", Content)
                         )
                );
-            return alarmList;
         }
 
         /// <summary>
@@ -217,8 +213,7 @@ namespace AlarmClock
             {
                 // Yields null if the XAML holds a type other than Alarm; that null is still added
                 // to the list.
-                Alarm alarm = XamlReader.Load(XmlReader.Create(new StringReader(itemXML.Element("Content").Value))) as Alarm;
-                return alarm;
+                return XamlReader.Load(XmlReader.Create(new StringReader(itemXML.Element("Content").Value))) as Alarm;
             }
             return null;
         }
